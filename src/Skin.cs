@@ -171,18 +171,18 @@ public class Skin : MonoBehaviour {
         // The three party drop buttons A to C are read through SpriteRenderer here, but the alpha
         // buttons further down use Unity UI Image instead. Changing the component type on one of
         // these objects means changing the GetComponent type as well.
-        SpriteRenderer dropButtondDSR = dropButtonD.GetComponent<SpriteRenderer>();
+        SpriteRenderer dropButtonDSR = dropButtonD.GetComponent<SpriteRenderer>();
 
         SpriteRenderer firstTimedropButtonASR = dropButtonAFirstTime.GetComponent<SpriteRenderer>();
         SpriteRenderer firstTimedropButtonBSR = dropButtonBFirstTime.GetComponent<SpriteRenderer>();
         SpriteRenderer firstTimedropButtonCSR = dropButtonCFirstTime.GetComponent<SpriteRenderer>();
-        SpriteRenderer firstTimedropButtondDSR = dropButtonDFirstTime.GetComponent<SpriteRenderer>();
+        SpriteRenderer firstTimedropButtonDSR = dropButtonDFirstTime.GetComponent<SpriteRenderer>();
 
         // Obtengo las Images de AlphaButtons
         Image alphaButtonASR = alphaButtonA.GetComponent<Image>();
         Image alphaButtonBSR = alphaButtonB.GetComponent<Image>();
         Image alphaButtonCSR = alphaButtonC.GetComponent<Image>();
-        Image alphaButtondDSR = alphaButtonD.GetComponent<Image>();
+        Image alphaButtonDSR = alphaButtonD.GetComponent<Image>();
 
 
         // Obtengo los spriteRenders de playerMarcador
@@ -225,10 +225,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = xboxOneD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = xboxOneD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -261,10 +261,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = xbox360D;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = xbox360D;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -297,10 +297,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = playstationD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = playstationD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -336,11 +336,11 @@ public class Skin : MonoBehaviour {
             dropButtonCSR.sprite = spriteAux;
             firstTimedropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = ouyaD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = ouyaD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
-            firstTimedropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -373,10 +373,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = snesD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = snesD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -409,10 +409,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = steamD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = steamD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -445,10 +445,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = psvitaD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = psvitaD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -481,10 +481,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = wiiuD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = wiiuD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
@@ -517,10 +517,10 @@ public class Skin : MonoBehaviour {
             playerButtonCSR.sprite = spriteAux;
             dropButtonCSR.sprite = spriteAux;
 
-            firstTimedropButtondDSR.sprite = spriteAux = switchD;
-            alphaButtondDSR.sprite = spriteAux;
+            firstTimedropButtonDSR.sprite = spriteAux = switchD;
+            alphaButtonDSR.sprite = spriteAux;
             playerButtonDSR.sprite = spriteAux;
-            dropButtondDSR.sprite = spriteAux;
+            dropButtonDSR.sprite = spriteAux;
             #endregion
 
             // Setea las imagenes del marcador
