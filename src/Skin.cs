@@ -126,11 +126,6 @@ public class Skin : MonoBehaviour {
 
     string consoleSelected;
 
-    public Skin()
-    {
-
-    }
-
     // Inicializar la instancia de Skin
     void MakeInstance()
     {
