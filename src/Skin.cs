@@ -163,9 +163,6 @@ public class Skin : MonoBehaviour {
         SpriteRenderer dropButtonASR = dropButtonA.GetComponent<SpriteRenderer>();
         SpriteRenderer dropButtonBSR = dropButtonB.GetComponent<SpriteRenderer>();
         SpriteRenderer dropButtonCSR = dropButtonC.GetComponent<SpriteRenderer>();
-        // The three party drop buttons A to C are read through SpriteRenderer here, but the alpha
-        // buttons further down use Unity UI Image instead. Changing the component type on one of
-        // these objects means changing the GetComponent type as well.
         SpriteRenderer dropButtonDSR = dropButtonD.GetComponent<SpriteRenderer>();
 
         SpriteRenderer firstTimedropButtonASR = dropButtonAFirstTime.GetComponent<SpriteRenderer>();
