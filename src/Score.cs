@@ -23,7 +23,7 @@ public class Score : MonoBehaviour
 
     void Start()
     {
-        totalScore.text = (Preferences.instance.GetInt(Preferences.instance.TOTAL_SCORE)).ToString();
+        totalScore.text = Preferences.instance.GetInt(Preferences.instance.TOTAL_SCORE).ToString();
         combo = scoreCombo.GetComponent<Text>();
         MakeInstance();
     }
@@ -31,15 +31,15 @@ public class Score : MonoBehaviour
     void Update()
     {
         if (scorePanel.activeSelf == true) {
-            score.text = (Preferences.instance.GetInt(Preferences.instance.SCORE)).ToString();
-            totalScore.text = (Preferences.instance.GetInt(Preferences.instance.TOTAL_SCORE)).ToString();
+            score.text = Preferences.instance.GetInt(Preferences.instance.SCORE).ToString();
+            totalScore.text = Preferences.instance.GetInt(Preferences.instance.TOTAL_SCORE).ToString();
         }
     }
 
     public void MakeScore()
     {
         hits += 1;
-        if ((hits <= 15))
+        if (hits <= 15)
         {
             scoreCombo.SetActive(false);
             Preferences.instance.SetInt(Preferences.instance.SCORE, Preferences.instance.GetInt(Preferences.instance.SCORE) + 1);
